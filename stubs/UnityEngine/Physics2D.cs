@@ -81,11 +81,11 @@ namespace UnityEngine {
 					}
 				}
 				body.transform.position = position;
+				// The contacts of this step are found first: what a message changes shows on the next step.
+				List<Collider2D> inside = Engine.All<Collider2D>(true).FindAll(c => c.isTrigger && c.Overlaps(own));
 				foreach (Collider2D trigger in Engine.All<Collider2D>(false)) {
-					if (!trigger.isTrigger) continue;
-					bool inside = trigger.gameObject.activeSelf && trigger.Overlaps(own);
-					if (inside && body.touching.Add(trigger)) Engine.Send(body.gameObject, "OnTriggerEnter2D", trigger);
-					if (!inside && body.touching.Remove(trigger)) Engine.Send(body.gameObject, "OnTriggerExit2D", trigger);
+					if (inside.Contains(trigger) && body.touching.Add(trigger)) Engine.Send(body.gameObject, "OnTriggerEnter2D", trigger);
+					if (!inside.Contains(trigger) && body.touching.Remove(trigger)) Engine.Send(body.gameObject, "OnTriggerExit2D", trigger);
 				}
 			}
 		}
