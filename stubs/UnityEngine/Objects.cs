@@ -51,7 +51,8 @@ namespace UnityEngine {
 
 	public class Transform : Component {
 		public Transform parent;
-		public Vector3 localPosition, eulerAngles;
+		public Vector3 eulerAngles;
+		Vector3 localPosition;
 
 		// A child keeps its place beside its parent and follows it; the parent's turn is left out.
 		public Vector3 position {
