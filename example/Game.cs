@@ -108,6 +108,11 @@ public static class Game {
 		return o;
 	}
 
+	// A solid piece of ground on layer Plataforma, from left to right, its top at y -0.5.
+	static void Ground(float left, float right) {
+		Box("Ground", (left + right) / 2, -1, right - left, 1, "Untagged", false).layer = LayerMask.NameToLayer("Plataforma");
+	}
+
 	static GameObject Hidden(GameObject o) {
 		o.SetActive(false);
 		return o;
@@ -127,14 +132,14 @@ public static class Game {
 		float from = -10;
 		for (int i = 0; i < 6; i++) {
 			float hole = respawns[i] + 4;
-			Box("Ground", (from + hole) / 2, -1, hole - from, 1, "Untagged", false).layer = LayerMask.NameToLayer("Plataforma");
+			Ground(from, hole);
 			Box("Hole" + sections[i], hole + 1, -1, 2, 0.8f, "DeadTrigger" + sections[i], true);
 			from = hole + 2;
 			if (i == 0) continue;
 			Box(sections[i], respawns[i] + 2.5f, 0.5f, 2, 2, platforms[i], true);
 			panels[i] = Hidden(Make(sections[i], respawns[i] + 2.5f, 3));
 		}
-		Box("Ground", from + 5, -1, 10, 1, "Untagged", false).layer = LayerMask.NameToLayer("Plataforma");
+		Ground(from, from + 10);
 
 		GameObject body = Make("Player", 0, 0), feet = new GameObject("ground");
 		player = body.AddComponent<Player>();

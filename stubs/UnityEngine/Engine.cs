@@ -63,7 +63,7 @@ namespace UnityEngine {
 		// Messages are private methods, called by name.
 		static void Call(MonoBehaviour behaviour, string message, params object[] arguments) {
 			MethodInfo method = behaviour.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			if (method != null) method.Invoke(behaviour, arguments.Length == 0 ? null : arguments);
+			if (method != null) method.Invoke(behaviour, arguments);
 		}
 	}
 }
